@@ -1,0 +1,388 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace EvraZoNet
+{
+    public partial class CFormMachines : System.Windows.Forms.Form
+    {
+        public CFormMachines()
+        {
+            this.m_pListXmlMachines = new List<string>();
+            this.m_pListCncMachines = new List<string>();
+            //
+            // The InitializeComponent() call is required for Windows Forms designer support.
+            //
+            bool succeeded = false;
+            try
+            {
+                this.InitializeComponent();
+
+                System.Drawing.Color backColor = System.Drawing.Color.Yellow;
+                this.dataGridViewMachineList.DefaultCellStyle.SelectionBackColor = backColor;
+                
+                System.Drawing.Color foreColor = System.Drawing.Color.Black;
+                this.dataGridViewMachineList.DefaultCellStyle.SelectionForeColor = foreColor;
+
+                // OK stays disabled until a row is selected.
+                this.buttonCancel.Enabled = false;
+
+                this.LoadForm();
+                succeeded = true;
+            }
+            finally
+            {
+                // If initialization or loading throws, the form is disposed before the exception
+                // propagates.
+                if (!succeeded)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        private void DisposeComponents()
+        {
+            System.ComponentModel.Container container = this.components;
+            if (container != null)
+            {
+                ((IDisposable)container).Dispose();
+            }
+        }
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.dataGridViewMachineList = new System.Windows.Forms.DataGridView();
+            this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Column2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.pictureBoxMachine = new System.Windows.Forms.PictureBox();
+            this.buttonCancel = new System.Windows.Forms.Button();
+            this.checkBoxSave = new System.Windows.Forms.CheckBox();
+            this.buttonNcHeader = new System.Windows.Forms.Button();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewMachineList)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxMachine)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // dataGridViewMachineList
+            // 
+            this.dataGridViewMachineList.AllowUserToAddRows = false;
+            this.dataGridViewMachineList.BackgroundColor = System.Drawing.SystemColors.Control;
+            this.dataGridViewMachineList.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridViewMachineList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.Column1,
+            this.Column2});
+            this.dataGridViewMachineList.Location = new System.Drawing.Point(13, 13);
+            this.dataGridViewMachineList.MultiSelect = false;
+            this.dataGridViewMachineList.Name = "dataGridViewMachineList";
+            this.dataGridViewMachineList.ReadOnly = true;
+            this.dataGridViewMachineList.RowHeadersVisible = false;
+            this.dataGridViewMachineList.RowTemplate.Height = 24;
+            this.dataGridViewMachineList.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dataGridViewMachineList.Size = new System.Drawing.Size(430, 529);
+            this.dataGridViewMachineList.TabIndex = 0;
+            this.dataGridViewMachineList.SelectionChanged += new System.EventHandler(this.dataGridViewMachineList_SelectionChanged);
+            // 
+            // Column1
+            // 
+            this.Column1.HeaderText = "NAME";
+            this.Column1.Name = "Column1";
+            this.Column1.ReadOnly = true;
+            this.Column1.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.Column1.Width = 300;
+            // 
+            // Column2
+            // 
+            this.Column2.HeaderText = "TYPE";
+            this.Column2.Name = "Column2";
+            this.Column2.ReadOnly = true;
+            this.Column2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            // 
+            // pictureBoxMachine
+            // 
+            this.pictureBoxMachine.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.pictureBoxMachine.Location = new System.Drawing.Point(450, 13);
+            this.pictureBoxMachine.Name = "pictureBoxMachine";
+            this.pictureBoxMachine.Size = new System.Drawing.Size(353, 353);
+            this.pictureBoxMachine.TabIndex = 1;
+            this.pictureBoxMachine.TabStop = false;
+            // 
+            // buttonCancel
+            // 
+            this.buttonCancel.Location = new System.Drawing.Point(680, 507);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(123, 34);
+            this.buttonCancel.TabIndex = 3;
+            this.buttonCancel.Text = "OK";
+            this.buttonCancel.UseVisualStyleBackColor = true;
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
+            // 
+            // checkBoxSave
+            // 
+            this.checkBoxSave.AutoSize = true;
+            this.checkBoxSave.Location = new System.Drawing.Point(680, 480);
+            this.checkBoxSave.Name = "checkBoxSave";
+            this.checkBoxSave.Size = new System.Drawing.Size(95, 21);
+            this.checkBoxSave.TabIndex = 4;
+            this.checkBoxSave.Text = "Save MCX";
+            this.checkBoxSave.UseVisualStyleBackColor = true;
+            // 
+            // buttonNcHeader
+            // 
+            this.buttonNcHeader.Location = new System.Drawing.Point(450, 507);
+            this.buttonNcHeader.Name = "buttonNcHeader";
+            this.buttonNcHeader.Size = new System.Drawing.Size(123, 34);
+            this.buttonNcHeader.TabIndex = 5;
+            this.buttonNcHeader.Text = "NC-HEADER";
+            this.buttonNcHeader.UseVisualStyleBackColor = true;
+            this.buttonNcHeader.Click += new System.EventHandler(this.buttonNcHeader_Click);
+            // 
+            // CFormMachines
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.SystemColors.ActiveCaption;
+            this.ClientSize = new System.Drawing.Size(815, 554);
+            this.Controls.Add(this.buttonNcHeader);
+            this.Controls.Add(this.checkBoxSave);
+            this.Controls.Add(this.buttonCancel);
+            this.Controls.Add(this.pictureBoxMachine);
+            this.Controls.Add(this.dataGridViewMachineList);
+            this.MaximizeBox = false;
+            this.MaximumSize = new System.Drawing.Size(833, 601);
+            this.MinimumSize = new System.Drawing.Size(833, 601);
+            this.Name = "CFormMachines";
+            this.Text = "Machines NcX2Check";
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewMachineList)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxMachine)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+        private void m_GetListXmlMachines()
+        {
+            if (Directory.Exists(this.m_pPathXmlMachines))
+            {
+                DirectoryInfo pDirectoryInfo = new DirectoryInfo(this.m_pPathXmlMachines);
+                // Searches every subfolder, so XML files nested anywhere under the folder are
+                // listed.
+                FileInfo[] pFileInfo = pDirectoryInfo.GetFiles("*", SearchOption.AllDirectories);
+                for (int i = 0; i < pFileInfo.Length; ++i)
+                {
+                    var pFileMc = pFileInfo[i];
+                    // The extension comparison is case-sensitive, so a file ending in ".XML" is
+                    // skipped.
+                    if (Path.GetExtension(pFileMc.FullName) == ".xml")
+                    {
+                        this.m_pListXmlMachines.Add(pFileMc.FullName);
+                    }
+                }
+            }
+        }
+        private void m_GetListCncMachines()
+        {
+            if (Directory.Exists(this.m_pPathCncMachines))
+            {
+                DirectoryInfo pDirectoryInfo = new DirectoryInfo(this.m_pPathCncMachines);
+                // Unlike the XML search, only the top folder is scanned for machine definition
+                // files.
+                FileInfo[] pFileInfo = pDirectoryInfo.GetFiles("*", SearchOption.TopDirectoryOnly);
+                string pFilter0 = ".mcam-mmd";
+                string pFilter1 = ".mcam-lmd";
+                string pFilter2 = ".mcam-wmd";
+
+                for (int i = 0; i < pFileInfo.Length; ++i)
+                {
+                    var pFileMd = pFileInfo[i];
+                    // A file can match at most one filter, so each file is added once.
+                    if (Path.GetExtension(pFileMd.FullName) == pFilter0)
+                    {
+                        this.m_pListCncMachines.Add(pFileMd.FullName);
+                    }
+                    if (Path.GetExtension(pFileMd.FullName) == pFilter1)
+                    {
+                        this.m_pListCncMachines.Add(pFileMd.FullName);
+                    }
+                    if (Path.GetExtension(pFileMd.FullName) == pFilter2)
+                    {
+                        this.m_pListCncMachines.Add(pFileMd.FullName);
+                    }
+                }
+
+            }
+        }
+        private void m_GetListMachines()
+        {
+
+            this.m_pListMachine = new List<CMachine>();
+
+            foreach (string s in m_pListXmlMachines)
+            {
+                // Pairs each XML description with the first machine file of the same base name,
+                // ignoring case; XML files with no match produce no entry, and with duplicate
+                // names only the first match is kept.
+                var pName = Path.GetFileNameWithoutExtension(s);
+                foreach (string p in m_pListCncMachines)
+                {
+                    var pName2 = Path.GetFileNameWithoutExtension(p);
+                    if (string.Compare(pName.ToUpper(), pName2.ToUpper()) == 0)
+                    {
+                        CMachine pMachine = new CMachine();
+                        pMachine.m_pName = pName;
+                        pMachine.m_pPathXml = s;
+                        pMachine.m_pPathMd = p;
+                        // The preview is expected next to the XML file, with the same name and a
+                        // .bmp extension.
+                        pMachine.m_pPathBmp = Path.ChangeExtension(s, ".bmp");
+                        var mExt = Path.GetExtension(p);                       
+                        // The last three characters of the extension decide the type; only the
+                        // three extensions collected by m_GetListCncMachines reach here, so
+                        // m_pType is always set to one of MILL, LATHE or WIRE.
+                        if (string.Compare(mExt.ToUpper().Substring(mExt.Length - 3, 3), "MMD") == 0)
+                        {
+                            pMachine.m_pType = "MILL";
+                        }
+                        if (string.Compare(mExt.ToUpper().Substring(mExt.Length - 3, 3), "LMD") == 0)
+                        {
+                            pMachine.m_pType = "LATHE";
+                        }
+                        if (string.Compare(mExt.ToUpper().Substring(mExt.Length - 3, 3), "WMD") == 0)
+                        {
+                            pMachine.m_pType = "WIRE";
+                        }
+                        this.m_pListMachine.Add(pMachine);
+                        break;
+                    }
+                }
+            }
+
+        }
+
+        private unsafe void LoadForm()
+        {
+            // The post processor path of the active machine group is read before the folder paths
+            // are resolved.
+            this.m_pPathPost = new string(Module1.PostProcFileStr(Module1.OMgetActiveMachineGroup(true), 0, 0, 0));
+            this.m_GetPathXmlMachines();
+            this.m_GetPathCncMachines();
+            // The order matters: the paths must be set before the lists are filled, and both lists
+            // before they are paired.
+            this.m_GetListXmlMachines();
+            this.m_GetListCncMachines();
+            this.m_GetListMachines();
+
+            {
+                // Rows are added in the same order as m_pListMachine, and the selection handler
+                // depends on this.
+                this.dataGridViewMachineList.Rows.Clear();
+
+                foreach (CMachine pM in m_pListMachine)
+                {
+                    object[] pRow;
+                    pRow = new object[2];
+                    pRow[0] = pM.m_pName;
+                    pRow[1] = pM.m_pType;
+                    this.dataGridViewMachineList.Rows.Add(pRow);
+                }
+            }
+            this.m_SetActiveMachine();
+
+            if (this.m_pMachine != null)
+            {
+                this.LoadBmp(this.m_pMachine.m_pPathBmp);
+            }
+        }
+
+        private void dataGridViewMachineList_SelectionChanged(object sender, EventArgs e)
+        {
+            int selectedrowindex = 0;
+
+            // With MultiSelect off and full-row selection there is at most one selected row; if
+            // the selection is cleared, SelectedRows is empty and indexing it throws.
+            selectedrowindex = this.dataGridViewMachineList.SelectedRows[0].Index;
+
+            // Grid rows are added in m_pListMachine order and the column is not sortable, so the
+            // row index is also the list index.
+            var pMachine = m_pListMachine[selectedrowindex];
+            this.m_pMachine = pMachine;
+            this.LoadBmp(m_pMachine.m_pPathBmp);
+            this.buttonCancel.Enabled = true;
+            this.buttonNcHeader.Enabled = false;
+
+            DirectoryInfo pDirectoryInfo;
+            pDirectoryInfo = new DirectoryInfo(this.m_pPathCncMachines);
+            DirectoryInfo[] pDirectories = pDirectoryInfo.GetDirectories();
+            for (int i = 0; i < pDirectories.Length; ++i)
+            {
+                // A subfolder of the machine folder whose name matches the machine name, ignoring
+                // case, means the machine has its own folder: NC-HEADER is enabled and OK is
+                // disabled.
+                if (string.Compare(pDirectories[i].Name.ToUpper(), m_pMachine.m_pName.ToUpper()) == 0)
+                {
+                    this.buttonCancel.Enabled = false;
+                    this.buttonNcHeader.Enabled = true;
+                    break;
+                }
+            }
+        }
+
+        
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                // The finally block runs even after the return, so base.Dispose(true) is called
+                // after the components are released.
+                try
+                {
+                    this.DisposeComponents();
+                    return;
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            base.Dispose(false);
+        }
+        private System.Windows.Forms.DataGridView dataGridViewMachineList;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column2;
+
+        private string m_pPathXmlMachines;
+        private string m_pPathCncMachines;
+        private List<string> m_pListXmlMachines;
+        private List<string> m_pListCncMachines;
+
+        private CMachine m_pMachine;   
+        private List<CMachine> m_pListMachine;
+        private string m_pPathPost;
+        private string m_pPathPar;
+
+        private System.Windows.Forms.PictureBox pictureBoxMachine;
+       
+        private System.Windows.Forms.Button buttonCancel;
+        private System.Windows.Forms.CheckBox checkBoxSave;
+        private System.Windows.Forms.Button buttonNcHeader;
+
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.Container components = null;
+    }
+}
+
+public class CVnck
+{
+}
