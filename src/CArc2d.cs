@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 public partial class CArc2d
@@ -21,6 +22,27 @@ public partial class CArc2d
 		m_pRadius = 0.0;
 		m_pAngleStart = 0.0;
 		m_pAngleSweep = 0.0;
+	}
+
+	/// <summary>
+	/// Points from the start angle over the sweep (degrees), both ends included, so many that no
+	/// chord's sagitta exceeds pArcTol.
+	/// </summary>
+	public List<CPoint2d> m_GetPointList(double pArcTol)
+	{
+		var pList = new List<CPoint2d>();
+		// Largest angle whose chord stays within the tolerance: r (1 - cos(a / 2)) = tol.
+		double pCos = Math.Max(-1.0, 1.0 - (pArcTol / m_pRadius));
+		double pStepMax = 2.0 * Math.Acos(pCos);
+		double pSweep = m_pAngleSweep * Math.PI / 180.0;
+		int pCount = Math.Max(1, (int)Math.Ceiling(Math.Abs(pSweep) / pStepMax));
+
+		for (int i = 0; i <= pCount; i++)
+		{
+			double pAngle = (m_pAngleStart * Math.PI / 180.0) + (pSweep * i / pCount);
+			pList.Add(new CPoint2d(m_pPointCenter.m_GetX() + (m_pRadius * Math.Cos(pAngle)), m_pPointCenter.m_GetY() + (m_pRadius * Math.Sin(pAngle))));
+		}
+		return pList;
 	}
 
 	/// <summary>

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Windows.Forms;
 
 using System.Xml;
 
@@ -49,7 +51,176 @@ public class CDorvabex {
 
 	public string m_GetLastError() { return m_pLastError; }
 
-	public bool m_RunPost(string pPathNci, string pPathNc, string pPathPost, string pPathPar)
+	/// <summary>
+	/// Reads [startup] from the ini and the active group's post; the post's .nci, .nc, .par and
+	/// .red share its folder and base name. The active machine is the one named like the post:
+	/// its XML anywhere under path-dorvabex and its machine definition in path-cnc. Without
+	/// both, m_pMachine stays null.
+	/// </summary>
+	public unsafe void m_Init()
+	{
+		m_pShowInterface = CIniFile.m_GetValueInt("startup", "show-interface");
+		m_pShowSimulation = CIniFile.m_GetValueInt("startup", "show-simulation");
+		m_pPathDorvabex = CIniFile.m_GetValueString("startup", "path-dorvabex");
+		m_pPathCnc = CIniFile.m_GetValueString("startup", "path-cnc");
+		m_pPathMachSim = CIniFile.m_GetValueString("startup", "path-mwmachsim");
+
+		m_pGroup = Module1.OMgetActiveMachineGroup(true);
+		m_pPathPost = new string(Module1.PostProcFileStr(m_pGroup, null, null, null));
+		m_pPathPostNci = Path.ChangeExtension(m_pPathPost, "nci");
+		m_pPathPostNc = Path.ChangeExtension(m_pPathPost, "nc");
+		m_pPathPostPar = Path.ChangeExtension(m_pPathPost, "par");
+		m_pPathPostRed = Path.ChangeExtension(m_pPathPost, "red");
+		m_pPathSim = m_pPathDorvabex + "\\sim";
+		m_pPathSimNc = m_pPathSim + "\\" + Path.GetFileName(m_pPathPostNc);
+
+		// active machine
+		m_pMachine = null;
+		m_pActiveMachine = false;
+		m_pPathMachName = Path.GetFileNameWithoutExtension(m_pPathPost);
+		m_pPathMachXml = m_FindMachineFile(m_pPathDorvabex, SearchOption.AllDirectories, ".xml");
+		m_pPathMachDef = m_FindMachineFile(m_pPathCnc, SearchOption.TopDirectoryOnly, ".mcam-mmd", ".mcam-lmd", ".mcam-wmd");
+		if (m_pPathMachXml == null || m_pPathMachDef == null) return;
+
+		m_pPathMachName = Path.GetFileNameWithoutExtension(m_pPathMachXml);
+		m_pPathMachBmp = Path.ChangeExtension(m_pPathMachXml, "bmp");
+		m_pPathMachRed = Path.ChangeExtension(m_pPathMachXml, "red");
+		string pPathStl = Path.Combine(Path.GetDirectoryName(m_pPathMachXml), m_pPathMachName);
+		m_pPathMachStlWorkpiece = pPathStl + "-workpiece.stl";
+		m_pPathMachStlStock = pPathStl + "-stock.stl";
+		m_pPathMachStlFixture = pPathStl + "-fixture.stl";
+
+		m_pMachine = new CMachine();
+		m_pMachine.m_pName = m_pPathMachName;
+		m_pMachine.m_pPathXml = m_pPathMachXml;
+		m_pMachine.m_pPathMd = m_pPathMachDef;
+		m_pMachine.m_pPathPost = m_pPathPost;
+		m_pMachine.m_pPathPar = m_pPathPostPar;
+		m_pMachine.m_pPathBmp = m_pPathMachBmp;
+		m_pMachine.m_pPathRed = m_pPathMachRed;
+		m_pMachine.m_pPathStlWorkpiece = m_pPathMachStlWorkpiece;
+		m_pMachine.m_pPathStlStock = m_pPathMachStlStock;
+		m_pMachine.m_pPathStlFixture = m_pPathMachStlFixture;
+		m_pActiveMachine = true;
+	}
+
+	/// <summary>
+	/// The first file in the folder named like the machine, ignoring case, with one of the
+	/// extensions; null when there is none or the folder is missing.
+	/// </summary>
+	string m_FindMachineFile(string pPath, SearchOption pOption, params string[] pExtensions)
+	{
+		if (!Directory.Exists(pPath)) return null;
+
+		foreach (string pFile in Directory.GetFiles(pPath, "*", pOption))
+		{
+			if (string.Compare(Path.GetFileNameWithoutExtension(pFile), m_pPathMachName, true) == 0 && Array.IndexOf(pExtensions, Path.GetExtension(pFile)) >= 0)
+			{
+				return pFile;
+			}
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// Writes the machine remarks, copies the posted NC into the simulation folder, archives that
+	/// folder when asked and starts the simulator with the ini as its argument. The simulator
+	/// must exist.
+	/// </summary>
+	public bool m_RunSimulation(CMachine pMachine, int pSimType, double pStlTol, bool pWriteArchiv)
+	{
+		if (!File.Exists(m_pPathMachSim))
+		{
+			m_pLastError = "Simulator not found : " + m_pPathMachSim;
+			return false;
+		}
+		m_pStlTol = pStlTol;
+		m_pPathMachRed = pMachine.m_pPathRed;
+		m_WriteMachRedFile();
+
+		Directory.CreateDirectory(m_pPathSim);
+		File.Copy(m_pPathPostNc, m_pPathSimNc, true);
+		if (pWriteArchiv)
+		{
+			CxCompress.CZip.m_CompressDirectory(m_pPathSim, m_pPathSim + ".zip");
+		}
+
+		// The simulator reads [interface] from the ini and the part's XML beside it.
+		ProcessStartInfo pInfo = new ProcessStartInfo(m_pPathMachSim, "\"" + CIniFile.m_GetPath() + "\"");
+		pInfo.UseShellExecute = false;
+		if (m_pShowSimulation == 0)
+		{
+			pInfo.CreateNoWindow = true;
+			pInfo.WindowStyle = ProcessWindowStyle.Hidden;
+		}
+		Process.Start(pInfo);
+		return true;
+	}
+
+	/// <summary>
+	/// Writes the machine's workpiece (part 1), stock (2) or fixture (3) STL as the mode says:
+	/// 0 None and 5 Use Mastercam delete it, 2 takes the level named WORKPIECE, STOCK or FIXTURE,
+	/// 3 what the user selects in the host, 4 copies a file picked in a dialog.
+	/// </summary>
+	public unsafe bool m_WriteStlFile(CMachine pMachine, int pPart, int pMode, bool pUseWcs, double pStlTol, CWnd* pWnd)
+	{
+		string pPath = pMachine.m_pPathStlWorkpiece;
+		string pLevel = "WORKPIECE";
+		if (pPart == 2)
+		{
+			pPath = pMachine.m_pPathStlStock;
+			pLevel = "STOCK";
+		}
+		if (pPart == 3)
+		{
+			pPath = pMachine.m_pPathStlFixture;
+			pLevel = "FIXTURE";
+		}
+
+		if (pMode == 0 || pMode == 5)
+		{
+			File.Delete(pPath);
+		}
+		if (pMode == 2)
+		{
+			int pLevelNumber;
+			fixed (char* pName = pLevel) pLevelNumber = Module1.get_level_number_from_name(pName);
+			if (pLevelNumber <= 0)
+			{
+				m_pLastError = "Level " + pLevel + " not found";
+				return false;
+			}
+			fixed (char* pFile = pPath) Module1.wr_stl(pStlTol, null, pFile, pLevelNumber, pUseWcs, false, false, false, false);
+		}
+		if (pMode == 3)
+		{
+			bool pSucc = false;
+			int pCount = 0;
+			DB_LIST_ENT** pList = null;
+			// Level 0 writes the selected entities.
+			int pState = Module1.AfxSuspendWindow(pWnd, 0, 0, null);
+			fixed (char* pPrompt = "Select " + pLevel) Module1.select_ents(pPrompt, 0, &pSucc, default(MC_PRESEL), &pList, &pCount, false);
+			if (pCount > 0)
+			{
+				fixed (char* pFile = pPath) Module1.wr_stl(pStlTol, null, pFile, 0, pUseWcs, false, false, false, false);
+			}
+			Module1.AfxResumeWindow(pState, 0);
+			if (pCount == 0)
+			{
+				m_pLastError = "Nothing selected for " + pLevel;
+				return false;
+			}
+		}
+		if (pMode == 4)
+		{
+			OpenFileDialog pDialog = new OpenFileDialog();
+			pDialog.Filter = "STL (*.stl)|*.stl";
+			if (pDialog.ShowDialog() == DialogResult.OK) File.Copy(pDialog.FileName, pPath, true);
+		}
+		return true;
+	}
+
+	public unsafe bool m_RunPost(string pPathNci, string pPathNc, string pPathPost, string pPathPar)
 	{
 		var pList = new List<string>();
 

@@ -113,6 +113,16 @@ public partial class CToolMillX9
 	}
 
 	/// <summary>
+	/// Writes the tool's transform: the tool is moved back by the arbor plus holder length.
+	/// </summary>
+	public bool m_WriteTrtFile(string pPath)
+	{
+		string pLength = Convert.ToString(m_pArborLength + m_pHolderLength).Replace(',', '.');
+		System.IO.File.WriteAllText(pPath, "#TRANSFORM tool_transform (1,0,0,0,0,1,0,0,0,0,1,-" + pLength + ",0,0,0,1)\n");
+		return true;
+	}
+
+	/// <summary>
 	/// Converts degrees to radians before the tangent, so 45 gives 1.
 	/// </summary>
 	private double m_GetTangensAngle(double pAngle)

@@ -382,6 +382,37 @@ namespace EvraZoNet
 		}
 
 		/// <summary>
+		/// Fills the dialog from a new, initialised CDorvabex and the ini's [interface] values that
+		/// SIM. RUN writes. SIM. RUN is enabled only with an active machine.
+		/// </summary>
+		private void m_Init()
+		{
+			this.m_pDorvabex = new CDorvabex();
+			this.m_pDorvabex.m_Init();
+			this.textBoxNc.Text = this.m_pDorvabex.m_pPathPostNc;
+			this.textBoxPost.Text = this.m_pDorvabex.m_pPathPost;
+			this.textBoxPar.Text = this.m_pDorvabex.m_pPathPostPar;
+			var pMachine = this.m_pDorvabex.m_pMachine;
+			this.textBoxMachine.Text = (pMachine != null) ? pMachine.m_pName : "";
+			this.pictureBoxMachine.Image = (pMachine != null && File.Exists(pMachine.m_pPathBmp)) ? Image.FromFile(pMachine.m_pPathBmp) : null;
+
+			string pStlTol = CIniFile.m_GetValueString("interface", "stl-tol");
+			if (pStlTol != "")
+			{
+				this.textBoxStlTol.Text = pStlTol;
+			}
+			this.checkBoxWcs.Checked = CIniFile.m_GetValueInt("interface", "use-wcs") != 0;
+			// sim-type 0 to 3 as SIM. RUN writes it; without one the designer's choice stays.
+			RadioButton[] pSimTypes = { this.radioButtonNcx2check, this.radioButtonSimPost, this.radioButtonVnck, this.radioButtonVtnc };
+			int pSimType = CIniFile.m_GetValueInt("interface", "sim-type");
+			if (CIniFile.m_GetValueString("interface", "sim-type") != "" && pSimType >= 0 && pSimType < pSimTypes.Length)
+			{
+				pSimTypes[pSimType].Checked = true;
+			}
+			this.buttonSimulation.Enabled = this.m_pDorvabex.m_pActiveMachine;
+		}
+
+		/// <summary>
 		/// Returns the STL export tolerance; the field text wins when it parses, otherwise a
 		/// fallback of 0.03 is used, divided by 25 for non-metric parts (0.03 / 25 = 0.0012).
 		/// </summary>

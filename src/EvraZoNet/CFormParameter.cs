@@ -313,9 +313,41 @@ namespace EvraZoNet
             }
         }
 
+        /// <summary>
+        /// Writes both grids back in the form m_RedLoad reads: value#comment, then the six axis
+        /// values separated by spaces, #comment.
+        /// </summary>
+        public void m_RedSave()
+        {
+            List<string> pCmdLine = new List<string>();
+
+            foreach (DataGridViewRow pRow in dataGridView1.Rows)
+                pCmdLine.Add(pRow.Cells[1].Value + "#" + pRow.Cells[2].Value);
+
+            foreach (DataGridViewRow pRow in dataGridView2.Rows)
+            {
+                List<string> pAxes = new List<string>();
+                for (int i = 1; i <= 6; i++)
+                    pAxes.Add(Convert.ToString(pRow.Cells[i].Value));
+
+                pCmdLine.Add(string.Join(" ", pAxes) + "#" + pRow.Cells[7].Value);
+            }
+
+            new CRedFile(m_pPath).m_Write(pCmdLine);
+        }
+
         #endregion
 
         #region Triggers
+
+        /// <summary>
+        /// SET DEFAULT: the file is deleted and created again with the default lines.
+        /// </summary>
+        private void buttonDelete_Click(object sender, EventArgs e)
+        {
+            System.IO.File.Delete(m_pPath);
+            m_RedLoad();
+        }
 
         /// <summary>
         /// The file is written before the form closes.

@@ -342,6 +342,33 @@ namespace EvraZoNet
             Close();
         }
 
+        /// <summary>
+        /// Puts Dorvabex.default.ini, shipped beside the plug-in, over the ini and shows its values.
+        /// </summary>
+        private void buttonsetDefault_Click(object sender, EventArgs e)
+        {
+            string pPathIni = CIniFile.m_GetPath();
+            m_CopyFile(Path.ChangeExtension(pPathIni, "default.ini"), pPathIni);
+            m_Load();
+        }
+
+        /// <summary>
+        /// Copies the ini and the whole path-dorvabex folder into info beside the ini, for support.
+        /// </summary>
+        private void buttonCreateInfo_Click(object sender, EventArgs e)
+        {
+            string pPathIni = CIniFile.m_GetPath();
+            string pPathInfo = Path.Combine(Path.GetDirectoryName(pPathIni), "info");
+            string pPathDorvabex = CIniFile.m_GetValueString("startup", "path-dorvabex");
+
+            Directory.CreateDirectory(pPathInfo);
+            m_CopyFile(pPathIni, Path.Combine(pPathInfo, Path.GetFileName(pPathIni)));
+            if (pPathDorvabex != "")
+                m_DirectoryCopy(pPathDorvabex, Path.Combine(pPathInfo, new DirectoryInfo(pPathDorvabex).Name), true);
+
+            MessageBox.Show("Info written to " + pPathInfo, "Dorvabex");
+        }
+
         #endregion
 
         #region Files Methods

@@ -269,7 +269,7 @@ namespace EvraZoNet
         {
             // The post processor path of the active machine group is read before the folder paths
             // are resolved.
-            this.m_pPathPost = new string(Module1.PostProcFileStr(Module1.OMgetActiveMachineGroup(true), 0, 0, 0));
+            this.m_pPathPost = new string(Module1.PostProcFileStr(Module1.OMgetActiveMachineGroup(true), null, null, null));
             this.m_GetPathXmlMachines();
             this.m_GetPathCncMachines();
             // The order matters: the paths must be set before the lists are filled, and both lists
@@ -333,7 +333,82 @@ namespace EvraZoNet
             }
         }
 
-        
+
+        private void m_GetPathXmlMachines()
+        {
+            this.m_pPathXmlMachines = CIniFile.m_GetValueString("startup", "path-dorvabex");
+        }
+
+        private void m_GetPathCncMachines()
+        {
+            this.m_pPathCncMachines = CIniFile.m_GetValueString("startup", "path-cnc");
+        }
+
+        /// <summary>
+        /// Selects the row of the machine named like the post, ignoring case; the selection
+        /// handler then takes it as the machine.
+        /// </summary>
+        private void m_SetActiveMachine()
+        {
+            string pName = Path.GetFileNameWithoutExtension(this.m_pPathPost);
+            for (int i = 0; i < m_pListMachine.Count; ++i)
+            {
+                if (string.Compare(m_pListMachine[i].m_pName.ToUpper(), pName.ToUpper()) == 0)
+                {
+                    this.dataGridViewMachineList.CurrentCell = this.dataGridViewMachineList.Rows[i].Cells[0];
+                    this.dataGridViewMachineList.Rows[i].Selected = true;
+                    this.m_pMachine = m_pListMachine[i];
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Shows the preview, or none when the file is missing.
+        /// </summary>
+        private void LoadBmp(string pPath)
+        {
+            this.pictureBoxMachine.Image = File.Exists(pPath) ? Image.FromFile(pPath) : null;
+        }
+
+        /// <summary>
+        /// OK: the group's machine definition becomes the selected one, the part is saved when
+        /// Save MCX is checked, and the form closes.
+        /// </summary>
+        private unsafe void buttonCancel_Click(object sender, EventArgs e)
+        {
+            if (this.m_pMachine != null)
+            {
+                op_group* pGroup = Module1.OMgetActiveMachineGroup(true);
+                CWnd* pWnd = Module1.GetWndFromHandle((HWND__*)this.Handle.ToPointer());
+                bool pReplaced;
+                fixed (char* pPath = this.m_pMachine.m_pPathMd)
+                {
+                    pReplaced = Module1.ReplaceTpGroupMachineDef(&pGroup, pPath, 0, true, pWnd, false, false);
+                }
+                if (!pReplaced)
+                {
+                    MessageBox.Show("The machine definition could not be set : " + this.m_pMachine.m_pPathMd, "EVRAZO");
+                }
+                else if (this.checkBoxSave.Checked)
+                {
+                    bool pSucc = false;
+                    Module1.save_db(null, false, &pSucc, false, false);
+                }
+            }
+            this.Close();
+        }
+
+        /// <summary>
+        /// NC-HEADER opens the header dialog on the machine's own folder; OK is enabled once it
+        /// closes.
+        /// </summary>
+        private void buttonNcHeader_Click(object sender, EventArgs e)
+        {
+            new CFormNcHeader(this.m_pPathCncMachines + "\\" + this.m_pMachine.m_pName, this.m_pPathPost).ShowDialog();
+            this.buttonCancel.Enabled = true;
+        }
+
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>

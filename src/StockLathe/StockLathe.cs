@@ -1,9 +1,29 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices.ComTypes;
 using System.Runtime.CompilerServices;
 
 namespace StockLathe
 {
+	public enum StockType
+	{
+		BAR,
+		CHUCK,
+		TAILSTOCK
+	}
+
+	public enum BarStockType
+	{
+		CYLINDER,
+		SOLID
+	}
+
+	public enum StockDirection
+	{
+		LEFT,
+		RIGHT
+	}
+
 	public class Cylinder
 	{
 		public double m_DiaOutside;
@@ -55,6 +75,57 @@ namespace StockLathe
 		public unsafe CStockLathe(op_group* pGroup)
 		{
 			m_Group = pGroup;
+		}
+
+		/// <summary>
+		/// The group's lathe stock entries in the host's order; null without a group.
+		/// </summary>
+		public unsafe List<StockLathe> GetStockList()
+		{
+			if (m_Group == null) return null;
+
+			var pList = new List<StockLathe>();
+			for (int i = 0; i < m_Group->stock_count; i++)
+			{
+				lathe_stock* s = &m_Group->stock[i];
+				double* v = s->value;
+				var pStock = new StockLathe();
+				pStock.m_Type = (StockType)s->type;
+
+				if (pStock.m_Type == StockType.BAR)
+				{
+					pStock.m_BarStock = new BarStock();
+					pStock.m_BarStock.m_Direction = (StockDirection)s->direction;
+					pStock.m_BarStock.m_Type = (BarStockType)s->bar_type;
+					var c = new Cylinder();
+					c.m_DiaOutside = m_Round(v[0], 4);
+					c.m_DiaInside = m_Round(v[1], 4);
+					c.m_Length = m_Round(v[2], 4);
+					c.m_PositionZ = m_Round(v[3], 4);
+					c.m_DirectionZ = s->direction_z;
+					c.m_MarginOutside = m_Round(v[4], 4);
+					c.m_MarginInside = m_Round(v[5], 4);
+					c.m_MarginRight = m_Round(v[6], 4);
+					c.m_MarginLeft = m_Round(v[7], 4);
+					pStock.m_BarStock.m_Cylinder = c;
+				}
+				if (pStock.m_Type == StockType.CHUCK)
+				{
+					var c = new ChuckStock();
+					c.m_Direction = (StockDirection)s->direction;
+					c.m_Width = m_Round(v[0], 4);
+					c.m_WidthStep = m_Round(v[1], 4);
+					c.m_Thickness = m_Round(v[2], 4);
+					c.m_Height = m_Round(v[3], 4);
+					c.m_HeightStep = m_Round(v[4], 4);
+					c.m_GripLength = m_Round(v[5], 4);
+					c.m_Diameter = m_Round(v[6], 4);
+					c.m_PositionZ = m_Round(v[7], 4);
+					pStock.m_ChuckStock = c;
+				}
+				pList.Add(pStock);
+			}
+			return pList;
 		}
 
 		/// <summary>
