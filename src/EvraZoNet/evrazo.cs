@@ -304,8 +304,9 @@ namespace EvraZoNet
         {
             int selectedrowindex = 0;
 
-            // With MultiSelect off and full-row selection there is at most one selected row; if
-            // the selection is cleared, SelectedRows is empty and indexing it throws.
+            // With MultiSelect off and full-row selection there is at most one selected row; a
+            // cleared selection (the grid clears it when its window is made) changes nothing.
+            if (this.dataGridViewMachineList.SelectedRows.Count == 0) return;
             selectedrowindex = this.dataGridViewMachineList.SelectedRows[0].Index;
 
             // Grid rows are added in m_pListMachine order and the column is not sortable, so the
@@ -351,13 +352,15 @@ namespace EvraZoNet
         private void m_SetActiveMachine()
         {
             string pName = Path.GetFileNameWithoutExtension(this.m_pPathPost);
+            // The grid selects its first row when its window is made and when it is bound, so
+            // both come first.
+            IntPtr pHandle = this.dataGridViewMachineList.Handle;
+            this.dataGridViewMachineList.BindingContext = this.BindingContext;
             for (int i = 0; i < m_pListMachine.Count; ++i)
             {
                 if (string.Compare(m_pListMachine[i].m_pName.ToUpper(), pName.ToUpper()) == 0)
                 {
                     this.dataGridViewMachineList.CurrentCell = this.dataGridViewMachineList.Rows[i].Cells[0];
-                    this.dataGridViewMachineList.Rows[i].Selected = true;
-                    this.m_pMachine = m_pListMachine[i];
                     return;
                 }
             }
