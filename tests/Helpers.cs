@@ -117,10 +117,16 @@ public static class Ui
 
 	public static readonly Action<Form> Close = f => f.Close();
 
-	/// <summary>Answers a file dialog with the file, as typing its name and pressing Open does.</summary>
+	/// <summary>Answers a file or folder dialog with the path, as typing it and pressing OK does.</summary>
 	public static Action<Form> Pick(string file) => f =>
 	{
 		object dialog = Get<object>(f, "owner");
+		if (dialog is FolderBrowserDialog folder)
+		{
+			folder.SelectedPath = file;
+			Get<Button>(dialog, "okButton").PerformClick();
+			return;
+		}
 		Get<ComboBox>(dialog, "fileNameComboBox").Text = file;
 		Get<Button>(dialog, "openSaveButton").PerformClick();
 	};

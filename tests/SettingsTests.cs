@@ -36,7 +36,7 @@ public class SettingsTests
 	}
 
 	/// <summary>
-	/// The dialog shows the ini; SAVE writes the changed boxes and the picked simulator, which a
+	/// The dialog shows the ini; SAVE writes the changed boxes and the picked paths, which a
 	/// new dialog shows; CANCEL writes nothing.
 	/// </summary>
 	[Fact]
@@ -60,10 +60,14 @@ public class SettingsTests
 			form.Show();
 			Ui.Get<CheckBox>(form, "checkBoxShowInterface").Checked = false;
 			Ui.Answer(() => Ui.Click(form, "buttonSelectPathMwmachsim_Click"), Ui.Pick(part.Post));
+			Ui.Answer(() => Ui.Click(form, "buttonSelectPathDorvabex_Click"), Ui.Pick(part.Cnc));
+			Ui.Answer(() => Ui.Click(form, "buttonSelectPathCnc_Click"), Ui.Pick(part.Dorvabex));
 			Ui.Click(form, "buttonSave_Click");
 
 			Assert.Equal(0, CIniFile.m_GetValueInt("startup", "show-interface"));
 			Assert.Equal(part.Post, CIniFile.m_GetValueString("startup", "path-mwmachsim"));
+			Assert.Equal(part.Cnc, CIniFile.m_GetValueString("startup", "path-dorvabex"));
+			Assert.Equal(part.Dorvabex, CIniFile.m_GetValueString("startup", "path-cnc"));
 			var again = new CFormSettings();
 			Assert.False(Ui.Get<CheckBox>(again, "checkBoxShowInterface").Checked);
 			Assert.Equal(part.Post, Ui.Get<TextBox>(again, "textBoxPathMwmachsim").Text);
