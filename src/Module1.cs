@@ -1360,13 +1360,14 @@ internal partial class Module1
     internal static int m_main(int not_used)
     {
         if (!m_CheckLicense()) return 0;
-        CDorvabex pDorvabex = new CDorvabex();
-        pDorvabex.m_Init();
-        if (pDorvabex.m_pShowInterface != 0)
+        if (CIniFile.m_GetValueInt("startup", "show-interface") != 0)
         {
             new CFormHeader().ShowDialog();
+            return 0;
         }
-        else if (!pDorvabex.m_RunPost(pDorvabex.m_pPathPostNci, pDorvabex.m_pPathPostNc, pDorvabex.m_pPathPost, pDorvabex.m_pPathPostPar))
+        CDorvabex pDorvabex = new CDorvabex();
+        pDorvabex.m_Init();
+        if (!pDorvabex.m_RunPost(pDorvabex.m_pPathPostNci, pDorvabex.m_pPathPostNc, pDorvabex.m_pPathPost, pDorvabex.m_pPathPostPar))
         {
             MessageBox.Show(pDorvabex.m_pLastError, "EVRAZO");
         }

@@ -404,8 +404,8 @@ namespace EvraZoNet
 			this.checkBoxWcs.Checked = CIniFile.m_GetValueInt("interface", "use-wcs") != 0;
 			// sim-type 0 to 3 as SIM. RUN writes it; without one the designer's choice stays.
 			RadioButton[] pSimTypes = { this.radioButtonNcx2check, this.radioButtonSimPost, this.radioButtonVnck, this.radioButtonVtnc };
-			int pSimType = CIniFile.m_GetValueInt("interface", "sim-type");
-			if (CIniFile.m_GetValueString("interface", "sim-type") != "" && pSimType >= 0 && pSimType < pSimTypes.Length)
+			int pSimType;
+			if (int.TryParse(CIniFile.m_GetValueString("interface", "sim-type"), out pSimType) && pSimType >= 0 && pSimType < pSimTypes.Length)
 			{
 				pSimTypes[pSimType].Checked = true;
 			}
