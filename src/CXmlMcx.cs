@@ -30,9 +30,9 @@ public class CXmlMcx
 					{
 						pWriter.WriteAttributeString("direction", Convert.ToString(s.m_BarStock.m_Direction));
 						pWriter.WriteAttributeString("bar", Convert.ToString(s.m_BarStock.m_Type));
-						var c = s.m_BarStock.m_Cylinder;
 						if (s.m_BarStock.m_Type == StockLathe.BarStockType.CYLINDER)
 						{
+							var c = s.m_BarStock.m_Cylinder;
 							pWriter.WriteAttributeString("dia-outside", Convert.ToString(c.m_DiaOutside));
 							pWriter.WriteAttributeString("dia-inside", Convert.ToString(c.m_DiaInside));
 							pWriter.WriteAttributeString("length", Convert.ToString(c.m_Length));

@@ -1350,7 +1350,7 @@ internal partial class Module1
         }
         message = null;
         if (bfk(&license, m_pProductId, (ATL.ba*)&message)) return true;
-        MessageBox.Show(message == null ? "" : new string(message), m_pProductName);
+        MessageBox.Show(new string(message), m_pProductName);
         return false;
     }
     /// <summary>
