@@ -224,6 +224,13 @@ public class CDorvabex {
 	{
 		var pList = new List<string>();
 
+		// The stock file takes the post's path, so with no post there is nowhere to write it.
+		if (pPathPost.Length == 0)
+		{
+			m_pLastError = "No post file is selected.";
+			return false;
+		}
+
 		// rm old file
 		var path_stock = Path.ChangeExtension(pPathPost, "stock");
 		File.Delete(path_stock);

@@ -15,6 +15,8 @@ public class MachineTests
 		string folder = Directory.CreateDirectory(Path.Combine(part.Cnc, "SHAFT")).FullName;
 		File.WriteAllText(Path.Combine(folder, "HEAD.sof"), "G90");
 		File.WriteAllText(Path.Combine(folder, "HEAD.eof"), "M30");
+		File.WriteAllText(Path.Combine(folder, "LONE.sof"), "G91");
+		File.WriteAllText(Path.Combine(folder, "LONE2.eof"), "M02");
 		File.WriteAllText(Path.Combine(folder, "SHAFT.red"), "1#r");
 		File.WriteAllText(Path.Combine(folder, "SHAFT.par"), "par");
 		return part;
@@ -25,8 +27,8 @@ public class MachineTests
 
 	/// <summary>
 	/// The list pairs XML files with definitions; the machine named like the post is selected at
-	/// opening with its preview. Selecting the other enables OK, which sets the group's machine
-	/// definition and, with Save MCX, writes the part.
+	/// opening with its preview; clearing the selection changes nothing. Selecting the other
+	/// enables OK, which sets the group's machine definition and, with Save MCX, writes the part.
 	/// </summary>
 	[Fact]
 	public void ListSelectsPostMachineAndOkSetsAndSavesDefinition()
@@ -40,6 +42,7 @@ public class MachineTests
 			Assert.True(Row(form, "SHAFT").Selected);
 			Assert.NotNull(Ui.Get<PictureBox>(form, "pictureBoxMachine").Image);
 			Assert.False(Ui.Get<Button>(form, "buttonCancel").Enabled);
+			grid.ClearSelection();
 
 			Ui.Get<PictureBox>(form, "pictureBoxMachine").Image = null;
 			grid.CurrentCell = Row(form, "MILL1").Cells[0];
@@ -77,6 +80,8 @@ public class MachineTests
 	/// <summary>
 	/// For the machine with its own folder, NC-HEADER opens the header dialog; its SAVE copies the
 	/// chosen .sof/.eof and the machine's .red/.par beside the post, and OK is enabled after.
+	/// A header with no twin of the same name keeps its preview while the other list goes to NONE.
+	/// With no post, SAVE says so.
 	/// </summary>
 	[Fact]
 	public void NcHeaderCopiesHeadersBesidePostAndEnablesOk()
@@ -85,19 +90,41 @@ public class MachineTests
 		{
 			var form = new CFormMachines();
 			form.Show();
+			string loneSof = null, loneEof = null;
 
 			var forms = Ui.Answer(() => Ui.Click(form, "buttonNcHeader_Click"), f =>
 			{
-				Ui.Get<ListBox>(f, "listBoxSof").SelectedIndex = 1;
+				var sof = Ui.Get<ListBox>(f, "listBoxSof");
+				var eof = Ui.Get<ListBox>(f, "listBoxEof");
+				sof.SelectedIndex = sof.Items.IndexOf("HEAD");
+				sof.SelectedIndex = sof.Items.IndexOf("LONE");
+				loneSof = eof.SelectedIndex + Ui.Get<RichTextBox>(f, "richTextBoxSof").Text;
+				eof.SelectedIndex = eof.Items.IndexOf("HEAD");
+				eof.SelectedIndex = eof.Items.IndexOf("LONE2");
+				loneEof = sof.SelectedIndex + Ui.Get<RichTextBox>(f, "richTextBoxEof").Text;
+				sof.SelectedIndex = sof.Items.IndexOf("HEAD");
 				Ui.Click(f, "buttonSave_Click");
 			});
 
 			Assert.IsType<CFormNcHeader>(forms.Single());
+			Assert.Equal("0G91", loneSof);
+			Assert.Equal("0M02", loneEof);
 			Assert.Equal("G90", File.ReadAllText(Path.ChangeExtension(part.Post, "sof")));
 			Assert.Equal("M30", File.ReadAllText(Path.ChangeExtension(part.Post, "eof")));
 			Assert.Equal("1#r", File.ReadAllText(Path.ChangeExtension(part.Post, "red")));
 			Assert.Equal("par", File.ReadAllText(Path.ChangeExtension(part.Post, "par")));
 			Assert.True(Ui.Get<Button>(form, "buttonCancel").Enabled);
+
+			part.Write("machine old.mcam-lmd");
+			form = new CFormMachines();
+			form.Show();
+			Ui.Get<DataGridView>(form, "dataGridViewMachineList").CurrentCell = Row(form, "SHAFT").Cells[0];
+			forms = Ui.Answer(() => Ui.Click(form, "buttonNcHeader_Click"), f => f.BeginInvoke((MethodInvoker)(() =>
+			{
+				try { Ui.Click(f, "buttonSave_Click"); }
+				finally { f.Close(); }
+			})), Ui.Close);
+			Assert.Equal("No post file is selected.", Ui.Message(forms[1]));
 		}
 	}
 }

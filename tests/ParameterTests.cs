@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using EvraZoNet;
 using Xunit;
@@ -59,7 +60,7 @@ public class ParameterTests
 
 	/// <summary>
 	/// Replace PAR copies the chosen parameter file and its .red twin beside the post under the
-	/// post's name; Replace PST takes the chosen post.
+	/// post's name; Replace PST takes the chosen post. With no post, Replace PAR says so.
 	/// </summary>
 	[Fact]
 	public void ReplaceParCopiesParAndRedBesidePost()
@@ -78,6 +79,10 @@ public class ParameterTests
 
 			Ui.Answer(() => Ui.Click(form, "buttonReplacePost_Click"), Ui.Pick(other));
 			Assert.Equal(other, Ui.Get<TextBox>(form, "textBoxPost").Text);
+
+			Ui.Get<TextBox>(form, "textBoxPost").Text = "";
+			var boxes = Ui.Answer(() => Ui.Click(form, "buttonReplacePar_Click"), Ui.Close);
+			Assert.Equal("No post file is selected.", Ui.Message(boxes.Single()));
 		}
 	}
 }

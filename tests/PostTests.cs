@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using EvraZoNet;
 using Xunit;
@@ -46,6 +47,7 @@ public class PostTests
 
 	/// <summary>
 	/// Without the NCI the dialog shows the post's error; the stock is still written, no NC.
+	/// With the post field cleared it says that no post is selected.
 	/// </summary>
 	[Fact]
 	public void PostRunWithoutNciShowsErrorButWritesStock()
@@ -62,6 +64,12 @@ public class PostTests
 			Assert.StartsWith("NCI file not found", Ui.Message(forms[0]));
 			Assert.Equal(3, File.ReadAllLines(Path.ChangeExtension(part.Post, "stock")).Length);
 			Assert.False(File.Exists(Path.ChangeExtension(part.Post, "nc")));
+
+			form = new CFormHeader();
+			form.Show();
+			Ui.Get<TextBox>(form, "textBoxPost").Text = "";
+			forms = Ui.Answer(() => Ui.Click(form, "buttonPost_Click"), Ui.Close);
+			Assert.Equal("No post file is selected.", Ui.Message(forms.Single()));
 		}
 	}
 

@@ -445,6 +445,12 @@ namespace EvraZoNet
 
 		private void buttonReplacePar_Click(object sender, EventArgs e)
 		{
+			// The copies take the post's path, so with no post there is nowhere to put them.
+			if (this.textBoxPost.Text.Length == 0)
+			{
+				MessageBox.Show("No post file is selected.", "EVRAZO");
+				return;
+			}
 			OpenFileDialog openFileDialog = new OpenFileDialog();
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
@@ -454,8 +460,7 @@ namespace EvraZoNet
 				string text = Path.ChangeExtension(fileName, ".red");
 				string text2 = this.textBoxPost.Text;
 				// Both copies overwrite files next to the current post file, taking its base name
-				// with .par and .red extensions; an empty post path leaves no valid target for
-				// them.
+				// with .par and .red extensions.
 				string text3 = Path.ChangeExtension(text2, ".par");
 				string destFileName = Path.ChangeExtension(text2, ".red");
 				// Each copy is skipped on its own when its source is absent, so a parameter file
@@ -565,6 +570,7 @@ namespace EvraZoNet
 		{
 			CFormSettings cformSettings = new CFormSettings();
 			cformSettings.ShowDialog();
+			cformSettings.Dispose();
 			// Reinitialises the form after the settings dialog closes, so changed settings are
 			// picked up without reopening.
 			this.m_Init();
@@ -572,7 +578,10 @@ namespace EvraZoNet
 
 		private void buttonEditParan_Click(object sender, EventArgs e)
 		{
-			new CFormParameter(this.m_pDorvabex.m_pPathPostRed).ShowDialog();
+			using (CFormParameter cformParameter = new CFormParameter(this.m_pDorvabex.m_pPathPostRed))
+			{
+				cformParameter.ShowDialog();
+			}
 		}
 
 		/// <summary>

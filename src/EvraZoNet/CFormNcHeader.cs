@@ -222,8 +222,10 @@ namespace EvraZoNet
                     }
                 }
                 // When no .eof has the same name (compared case-insensitively), the other list
-                // goes back to NONE instead of keeping a header that does not match.
+                // goes back to NONE instead of keeping a header that does not match; its handler
+                // clears the previews, so this text is loaded again.
                 listBoxEof.SelectedIndex = 0;
+                richTextBoxSof.Text = File.ReadAllText(text);
             }
         }
 
@@ -251,11 +253,18 @@ namespace EvraZoNet
                     }
                 }
                 listBoxSof.SelectedIndex = 0;
+                richTextBoxEof.Text = File.ReadAllText(text);
             }
         }
 
         private void buttonSave_Click(object sender, EventArgs e)
         {
+            // Every file is saved beside the post, so with no post there is nowhere to save.
+            if (m_pPathPost.Length == 0)
+            {
+                MessageBox.Show("No post file is selected.", "Dorvabex");
+                return;
+            }
             int selectedIndex = listBoxSof.SelectedIndex;
             if (selectedIndex > 0)
             {

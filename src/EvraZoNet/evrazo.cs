@@ -408,7 +408,10 @@ namespace EvraZoNet
         /// </summary>
         private void buttonNcHeader_Click(object sender, EventArgs e)
         {
-            new CFormNcHeader(this.m_pPathCncMachines + "\\" + this.m_pMachine.m_pName, this.m_pPathPost).ShowDialog();
+            using (CFormNcHeader pFormNcHeader = new CFormNcHeader(this.m_pPathCncMachines + "\\" + this.m_pMachine.m_pName, this.m_pPathPost))
+            {
+                pFormNcHeader.ShowDialog();
+            }
             this.buttonCancel.Enabled = true;
         }
 
