@@ -41,15 +41,15 @@ public class MachineTests
 			Assert.Equal(new[] { "MILL1 MILL", "SHAFT LATHE" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value).OrderBy(s => s));
 			Assert.True(Row(form, "SHAFT").Selected);
 			Assert.NotNull(Ui.Get<PictureBox>(form, "pictureBoxMachine").Image);
-			Assert.False(Ui.Get<Button>(form, "buttonCancel").Enabled);
+			Assert.False(Ui.Get<Button>(form, "buttonOk").Enabled);
 			grid.ClearSelection();
 
 			Ui.Get<PictureBox>(form, "pictureBoxMachine").Image = null;
 			grid.CurrentCell = Row(form, "MILL1").Cells[0];
 			Assert.NotNull(Ui.Get<PictureBox>(form, "pictureBoxMachine").Image);
-			Assert.True(Ui.Get<Button>(form, "buttonCancel").Enabled);
+			Assert.True(Ui.Get<Button>(form, "buttonOk").Enabled);
 			Ui.Get<CheckBox>(form, "checkBoxSave").Checked = true;
-			Ui.Click(form, "buttonCancel_Click");
+			Ui.Click(form, "buttonOk_Click");
 
 			Assert.False(form.Visible);
 			Assert.Contains("machine " + Path.Combine(part.Cnc, "MILL1.mcam-mmd"), File.ReadAllLines(part.PartFile));
@@ -71,7 +71,7 @@ public class MachineTests
 			Ui.Get<DataGridView>(form, "dataGridViewMachineList").CurrentCell = Row(form, "MILL1").Cells[0];
 			Assert.Null(Ui.Get<PictureBox>(form, "pictureBoxMachine").Image);
 
-			Ui.Click(form, "buttonCancel_Click");
+			Ui.Click(form, "buttonOk_Click");
 
 			Assert.Equal(before, File.ReadAllText(part.PartFile));
 		}
@@ -113,7 +113,7 @@ public class MachineTests
 			Assert.Equal("M30", File.ReadAllText(Path.ChangeExtension(part.Post, "eof")));
 			Assert.Equal("1#r", File.ReadAllText(Path.ChangeExtension(part.Post, "red")));
 			Assert.Equal("par", File.ReadAllText(Path.ChangeExtension(part.Post, "par")));
-			Assert.True(Ui.Get<Button>(form, "buttonCancel").Enabled);
+			Assert.True(Ui.Get<Button>(form, "buttonOk").Enabled);
 
 			part.Write("machine old.mcam-lmd");
 			form = new CFormMachines();

@@ -21,14 +21,11 @@ namespace EvraZoNet
             {
                 this.InitializeComponent();
 
-                System.Drawing.Color backColor = System.Drawing.Color.Yellow;
-                this.dataGridViewMachineList.DefaultCellStyle.SelectionBackColor = backColor;
-                
-                System.Drawing.Color foreColor = System.Drawing.Color.Black;
-                this.dataGridViewMachineList.DefaultCellStyle.SelectionForeColor = foreColor;
+                this.dataGridViewMachineList.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.Yellow;
+                this.dataGridViewMachineList.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.Black;
 
                 // OK stays disabled until a row is selected.
-                this.buttonCancel.Enabled = false;
+                this.buttonOk.Enabled = false;
 
                 this.LoadForm();
                 succeeded = true;
@@ -51,7 +48,7 @@ namespace EvraZoNet
             System.ComponentModel.Container container = this.components;
             if (container != null)
             {
-                ((IDisposable)container).Dispose();
+                container.Dispose();
             }
         }
         /// <summary>
@@ -64,7 +61,7 @@ namespace EvraZoNet
             this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.pictureBoxMachine = new System.Windows.Forms.PictureBox();
-            this.buttonCancel = new System.Windows.Forms.Button();
+            this.buttonOk = new System.Windows.Forms.Button();
             this.checkBoxSave = new System.Windows.Forms.CheckBox();
             this.buttonNcHeader = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewMachineList)).BeginInit();
@@ -114,15 +111,15 @@ namespace EvraZoNet
             this.pictureBoxMachine.TabIndex = 1;
             this.pictureBoxMachine.TabStop = false;
             // 
-            // buttonCancel
+            // buttonOk
             // 
-            this.buttonCancel.Location = new System.Drawing.Point(680, 507);
-            this.buttonCancel.Name = "buttonCancel";
-            this.buttonCancel.Size = new System.Drawing.Size(123, 34);
-            this.buttonCancel.TabIndex = 3;
-            this.buttonCancel.Text = "OK";
-            this.buttonCancel.UseVisualStyleBackColor = true;
-            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
+            this.buttonOk.Location = new System.Drawing.Point(680, 507);
+            this.buttonOk.Name = "buttonOk";
+            this.buttonOk.Size = new System.Drawing.Size(123, 34);
+            this.buttonOk.TabIndex = 3;
+            this.buttonOk.Text = "OK";
+            this.buttonOk.UseVisualStyleBackColor = true;
+            this.buttonOk.Click += new System.EventHandler(this.buttonOk_Click);
             // 
             // checkBoxSave
             // 
@@ -152,7 +149,7 @@ namespace EvraZoNet
             this.ClientSize = new System.Drawing.Size(815, 554);
             this.Controls.Add(this.buttonNcHeader);
             this.Controls.Add(this.checkBoxSave);
-            this.Controls.Add(this.buttonCancel);
+            this.Controls.Add(this.buttonOk);
             this.Controls.Add(this.pictureBoxMachine);
             this.Controls.Add(this.dataGridViewMachineList);
             this.MaximizeBox = false;
@@ -223,25 +220,24 @@ namespace EvraZoNet
 
             this.m_pListMachine = new List<CMachine>();
 
-            foreach (string s in m_pListXmlMachines)
+            foreach (string pPathXml in m_pListXmlMachines)
             {
                 // Pairs each XML description with the first machine file of the same base name,
                 // ignoring case; XML files with no match produce no entry, and with duplicate
                 // names only the first match is kept.
-                var pName = Path.GetFileNameWithoutExtension(s);
-                foreach (string p in m_pListCncMachines)
+                var pName = Path.GetFileNameWithoutExtension(pPathXml);
+                foreach (string pPathMd in m_pListCncMachines)
                 {
-                    var pName2 = Path.GetFileNameWithoutExtension(p);
-                    if (string.Compare(pName.ToUpper(), pName2.ToUpper()) == 0)
+                    if (string.Compare(pName.ToUpper(), Path.GetFileNameWithoutExtension(pPathMd).ToUpper()) == 0)
                     {
                         CMachine pMachine = new CMachine();
                         pMachine.m_pName = pName;
-                        pMachine.m_pPathXml = s;
-                        pMachine.m_pPathMd = p;
+                        pMachine.m_pPathXml = pPathXml;
+                        pMachine.m_pPathMd = pPathMd;
                         // The preview is expected next to the XML file, with the same name and a
                         // .bmp extension.
-                        pMachine.m_pPathBmp = Path.ChangeExtension(s, ".bmp");
-                        var mExt = Path.GetExtension(p);                       
+                        pMachine.m_pPathBmp = Path.ChangeExtension(pPathXml, ".bmp");
+                        var mExt = Path.GetExtension(pPathMd);                       
                         // The last three characters of the extension decide the type; only the
                         // three extensions collected by m_GetListCncMachines reach here, so
                         // m_pType is always set to one of MILL, LATHE or WIRE.
@@ -314,7 +310,7 @@ namespace EvraZoNet
             var pMachine = m_pListMachine[selectedrowindex];
             this.m_pMachine = pMachine;
             this.LoadBmp(m_pMachine.m_pPathBmp);
-            this.buttonCancel.Enabled = true;
+            this.buttonOk.Enabled = true;
             this.buttonNcHeader.Enabled = false;
 
             DirectoryInfo pDirectoryInfo;
@@ -327,7 +323,7 @@ namespace EvraZoNet
                 // disabled.
                 if (string.Compare(pDirectories[i].Name.ToUpper(), m_pMachine.m_pName.ToUpper()) == 0)
                 {
-                    this.buttonCancel.Enabled = false;
+                    this.buttonOk.Enabled = false;
                     this.buttonNcHeader.Enabled = true;
                     break;
                 }
@@ -378,7 +374,7 @@ namespace EvraZoNet
         /// OK: the group's machine definition becomes the selected one, the part is saved when
         /// Save MCX is checked, and the form closes.
         /// </summary>
-        private unsafe void buttonCancel_Click(object sender, EventArgs e)
+        private unsafe void buttonOk_Click(object sender, EventArgs e)
         {
             if (this.m_pMachine != null)
             {
@@ -412,7 +408,7 @@ namespace EvraZoNet
             {
                 pFormNcHeader.ShowDialog();
             }
-            this.buttonCancel.Enabled = true;
+            this.buttonOk.Enabled = true;
         }
 
         /// <summary>
@@ -453,7 +449,7 @@ namespace EvraZoNet
 
         private System.Windows.Forms.PictureBox pictureBoxMachine;
        
-        private System.Windows.Forms.Button buttonCancel;
+        private System.Windows.Forms.Button buttonOk;
         private System.Windows.Forms.CheckBox checkBoxSave;
         private System.Windows.Forms.Button buttonNcHeader;
 
