@@ -457,33 +457,31 @@ namespace EvraZoNet
 				string fileName = openFileDialog.FileName;
 				// The .red file is looked for beside the chosen parameter file, so both files must
 				// share a base name.
-				string text = Path.ChangeExtension(fileName, ".red");
-				string text2 = this.textBoxPost.Text;
+				string pSourceRed = Path.ChangeExtension(fileName, ".red");
+				string pPathPost = this.textBoxPost.Text;
 				// Both copies overwrite files next to the current post file, taking its base name
 				// with .par and .red extensions.
-				string text3 = Path.ChangeExtension(text2, ".par");
-				string destFileName = Path.ChangeExtension(text2, ".red");
+				string pPathPar = Path.ChangeExtension(pPathPost, ".par");
+				string destFileName = Path.ChangeExtension(pPathPost, ".red");
 				// Each copy is skipped on its own when its source is absent, so a parameter file
 				// with no matching .red file still gets copied.
 				if (File.Exists(fileName))
 				{
-					File.Copy(fileName, text3, true);
+					File.Copy(fileName, pPathPar, true);
 				}
-				if (File.Exists(text))
+				if (File.Exists(pSourceRed))
 				{
-					File.Copy(text, destFileName, true);
+					File.Copy(pSourceRed, destFileName, true);
 				}
 			}
 		}
 
 		private void buttonPost_Click(object sender, EventArgs e)
 		{
-			string text = this.textBoxNc.Text;
+			string pNcName = this.textBoxNc.Text;
 			string pPostName = this.textBoxPost.Text;
 			string pParName = this.textBoxPar.Text;
-			CDorvabex ccamaix = this.m_pDorvabex;
-			string pPathPostNci = ccamaix.m_pPathPostNci;
-			if (!ccamaix.m_RunPost(pPathPostNci, text, pPostName, pParName))
+			if (!this.m_pDorvabex.m_RunPost(this.m_pDorvabex.m_pPathPostNci, pNcName, pPostName, pParName))
 			{
 				MessageBox.Show(this.m_pDorvabex.m_pLastError, "EVRAZO");
 			}
@@ -494,8 +492,7 @@ namespace EvraZoNet
 		{
 			// The exported XML goes next to the ini file, with the same base name.
 			string iniPath = CIniFile.m_GetPath();
-			CXmlMcx cxmlMcx = new CXmlMcx();
-			cxmlMcx.m_Write(Path.ChangeExtension(iniPath, "xml"));
+			new CXmlMcx().m_Write(Path.ChangeExtension(iniPath, "xml"));
 			CIniFile.m_SetValueString("interface", "stl-tol", this.textBoxStlTol.Text);
 			CIniFile.m_SetValueInt("interface", "use-wcs", this.checkBoxWcs.Checked ? 1 : 0);
 			// The radio buttons share a group, so at most one of these branches writes sim-type;
@@ -516,48 +513,42 @@ namespace EvraZoNet
 			{
 				CIniFile.m_SetValueInt("interface", "sim-type", 3);
 			}
-			string text = this.textBoxNc.Text;
-			string text2 = this.textBoxPost.Text;
-			string text3 = this.textBoxPar.Text;
-			CDorvabex ccamaix = this.m_pDorvabex;
-			string pPathPostNci = ccamaix.m_pPathPostNci;
+			string pNcName = this.textBoxNc.Text;
+			string pPostName = this.textBoxPost.Text;
+			string pParName = this.textBoxPar.Text;
 			// The post runs first and the simulation only follows a successful run; on failure the
 			// dialog shows the error and closes without simulating.
-			if (!ccamaix.m_RunPost(pPathPostNci, text, text2, text3))
+			if (!this.m_pDorvabex.m_RunPost(this.m_pDorvabex.m_pPathPostNci, pNcName, pPostName, pParName))
 			{
 				MessageBox.Show(this.m_pDorvabex.m_pLastError, "EVRAZO");
 				base.Close();
 				return;
 			}
 			double stlTol = this.m_GetStlTol();
-			bool flag = false;
+			bool pSucc = false;
 			bool writeArchiv = this.checkBoxWriteArchiv.Checked;
 			// With no machine loaded, no simulation runs and the dialog simply closes.
 			if (this.m_pDorvabex.m_pMachine != null)
 			{
 				if (this.radioButtonNcx2check.Checked)
 				{
-					CDorvabex ccamaix2 = this.m_pDorvabex;
-					flag = ccamaix2.m_RunSimulation(ccamaix2.m_pMachine, 0, stlTol, writeArchiv);
+					pSucc = this.m_pDorvabex.m_RunSimulation(this.m_pDorvabex.m_pMachine, 0, stlTol, writeArchiv);
 				}
 				if (this.radioButtonSimPost.Checked)
 				{
-					CDorvabex ccamaix3 = this.m_pDorvabex;
-					flag = ccamaix3.m_RunSimulation(ccamaix3.m_pMachine, 1, stlTol, writeArchiv);
+					pSucc = this.m_pDorvabex.m_RunSimulation(this.m_pDorvabex.m_pMachine, 1, stlTol, writeArchiv);
 				}
 				if (this.radioButtonVnck.Checked)
 				{
-					CDorvabex ccamaix4 = this.m_pDorvabex;
-					flag = ccamaix4.m_RunSimulation(ccamaix4.m_pMachine, 2, stlTol, writeArchiv);
+					pSucc = this.m_pDorvabex.m_RunSimulation(this.m_pDorvabex.m_pMachine, 2, stlTol, writeArchiv);
 				}
 				if (this.radioButtonVtnc.Checked)
 				{
-					CDorvabex ccamaix5 = this.m_pDorvabex;
-					flag = ccamaix5.m_RunSimulation(ccamaix5.m_pMachine, 3, stlTol, writeArchiv);
+					pSucc = this.m_pDorvabex.m_RunSimulation(this.m_pDorvabex.m_pMachine, 3, stlTol, writeArchiv);
 				}
-				// flag stays false if no simulator radio button is checked, so the error message
+				// pSucc stays false if no simulator radio button is checked, so the error message
 				// is also shown in that case.
-				if (!flag)
+				if (!pSucc)
 				{
 					MessageBox.Show(this.m_pDorvabex.m_pLastError, "EVRAZO");
 				}
@@ -568,9 +559,9 @@ namespace EvraZoNet
 
 		private void buttonSettings_Click(object sender, EventArgs e)
 		{
-			CFormSettings cformSettings = new CFormSettings();
-			cformSettings.ShowDialog();
-			cformSettings.Dispose();
+			CFormSettings pFormSettings = new CFormSettings();
+			pFormSettings.ShowDialog();
+			pFormSettings.Dispose();
 			// Reinitialises the form after the settings dialog closes, so changed settings are
 			// picked up without reopening.
 			this.m_Init();
@@ -578,9 +569,9 @@ namespace EvraZoNet
 
 		private void buttonEditParan_Click(object sender, EventArgs e)
 		{
-			using (CFormParameter cformParameter = new CFormParameter(this.m_pDorvabex.m_pPathPostRed))
+			using (CFormParameter pFormParameter = new CFormParameter(this.m_pDorvabex.m_pPathPostRed))
 			{
-				cformParameter.ShowDialog();
+				pFormParameter.ShowDialog();
 			}
 		}
 
@@ -596,7 +587,7 @@ namespace EvraZoNet
 			int selectedIndex = this.comboBoxWorkpieceType.SelectedIndex;
 			if (selectedIndex != 1 && this.m_pDorvabex.m_pMachine != null)
 			{
-				CWnd* ps = Module1.GetWndFromHandle((HWND__*)this.Handle.ToPointer());
+				CWnd* pWnd = Module1.GetWndFromHandle((HWND__*)this.Handle.ToPointer());
 				// Index 3 ("Select details") hides the dialog while the user picks entities, and
 				// it is shown again after the export, whether the export succeeded or failed.
 				if (selectedIndex == 3)
@@ -604,10 +595,9 @@ namespace EvraZoNet
 					this.Hide();
 				}
 				double stlTol = this.m_GetStlTol();
-				CDorvabex ccamaix = this.m_pDorvabex;
 				// The second argument selects the part: 1 workpiece, 2 stock, 3 fixture, as in the
 				// two handlers below.
-				if (!ccamaix.m_WriteStlFile(ccamaix.m_pMachine, 1, selectedIndex, Convert.ToBoolean(this.m_pUseWcs), stlTol, ps))
+				if (!this.m_pDorvabex.m_WriteStlFile(this.m_pDorvabex.m_pMachine, 1, selectedIndex, Convert.ToBoolean(this.m_pUseWcs), stlTol, pWnd))
 				{
 					MessageBox.Show(this.m_pDorvabex.m_GetLastError(), "EVRAZO");
 				}
@@ -628,14 +618,13 @@ namespace EvraZoNet
 			int selectedIndex = this.comboBoxStockType.SelectedIndex;
 			if (selectedIndex != 1 && this.m_pDorvabex.m_pMachine != null)
 			{
-				CWnd* ps = Module1.GetWndFromHandle((HWND__*)this.Handle.ToPointer());
+				CWnd* pWnd = Module1.GetWndFromHandle((HWND__*)this.Handle.ToPointer());
 				if (selectedIndex == 3)
 				{
 					this.Hide();
 				}
 				double stlTol = this.m_GetStlTol();
-				CDorvabex ccamaix = this.m_pDorvabex;
-				if (!ccamaix.m_WriteStlFile(ccamaix.m_pMachine, 2, selectedIndex, Convert.ToBoolean(this.m_pUseWcs), stlTol, ps))
+				if (!this.m_pDorvabex.m_WriteStlFile(this.m_pDorvabex.m_pMachine, 2, selectedIndex, Convert.ToBoolean(this.m_pUseWcs), stlTol, pWnd))
 				{
 					MessageBox.Show(this.m_pDorvabex.m_GetLastError(), "EVRAZO");
 				}
@@ -655,14 +644,13 @@ namespace EvraZoNet
 			int selectedIndex = this.comboBoxFixtureType.SelectedIndex;
 			if (selectedIndex != 1 && this.m_pDorvabex.m_pMachine != null)
 			{
-				CWnd* ps = Module1.GetWndFromHandle((HWND__*)this.Handle.ToPointer());
+				CWnd* pWnd = Module1.GetWndFromHandle((HWND__*)this.Handle.ToPointer());
 				if (selectedIndex == 3)
 				{
 					this.Hide();
 				}
 				double stlTol = this.m_GetStlTol();
-				CDorvabex ccamaix = this.m_pDorvabex;
-				if (!ccamaix.m_WriteStlFile(ccamaix.m_pMachine, 3, selectedIndex, Convert.ToBoolean(this.m_pUseWcs), stlTol, ps))
+				if (!this.m_pDorvabex.m_WriteStlFile(this.m_pDorvabex.m_pMachine, 3, selectedIndex, Convert.ToBoolean(this.m_pUseWcs), stlTol, pWnd))
 				{
 					MessageBox.Show(this.m_pDorvabex.m_GetLastError(), "EVRAZO");
 				}
