@@ -147,37 +147,37 @@ namespace EvraZoNet
             m_pListSof = new List<string>();
             m_pListEof = new List<string>();
             // Os ficheiros .sof e .eof estão na pasta da máquina
-            string[] directories = Directory.GetFiles(m_pPathMachine);
-            int num = 0;
+            string[] pFiles = Directory.GetFiles(m_pPathMachine);
+            int i = 0;
             // GetFiles lists only the top level of the machine folder; an empty folder leaves both
             // lists with just NONE.
-            if (0 < directories.Length)
+            if (0 < pFiles.Length)
             {
                 do
                 {
-                    string text = directories[num];
-                    string extension = Path.GetExtension(text);
+                    string pFile = pFiles[i];
+                    string extension = Path.GetExtension(pFile);
                     // The extension check ignores case, so ".Sof" and ".SOF" both count; any other
                     // file in the folder is skipped.
                     if (extension.ToUpper() == ".EOF")
                     {
-                        m_pListEof.Add(text);
+                        m_pListEof.Add(pFile);
                     }
                     if (extension.ToUpper() == ".SOF")
                     {
-                        m_pListSof.Add(text);
+                        m_pListSof.Add(pFile);
                     }
-                    num++;
+                    i++;
                 }
-                while (num < directories.Length);
+                while (i < pFiles.Length);
             }
            
             listBoxSof.BackColor = Color.Orange;
             listBoxSof.ForeColor = Color.Black;
             listBoxSof.Items.Add("NONE");
-            foreach (var text in m_pListSof)
+            foreach (var pFile in m_pListSof)
             {
-                listBoxSof.Items.Add(Path.GetFileNameWithoutExtension(text));
+                listBoxSof.Items.Add(Path.GetFileNameWithoutExtension(pFile));
             }
             // Selecting index 0 raises SelectedIndexChanged, which clears the previews without
             // reading any file.
@@ -187,9 +187,9 @@ namespace EvraZoNet
             listBoxEof.BackColor = Color.Orange;
             listBoxEof.ForeColor = Color.Black;
             listBoxEof.Items.Add("NONE");
-            foreach (var text2 in m_pListEof)
+            foreach (var pFile in m_pListEof)
             {
-                listBoxEof.Items.Add(Path.GetFileNameWithoutExtension(text2));
+                listBoxEof.Items.Add(Path.GetFileNameWithoutExtension(pFile));
             }
             listBoxEof.SelectedIndex = 0;
             return true;
@@ -205,19 +205,19 @@ namespace EvraZoNet
             {
                 // Index 0 is the NONE entry, so list item i maps to m_pListSof[i - 1]; item 3
                 // reads m_pListSof[2].
-                string text = m_pListSof[selectedIndex - 1];
-                richTextBoxSof.Text = File.ReadAllText(text);
-                string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(text);
-                for (int num = 0; num < m_pListEof.Count; num++)
+                string pPathSof = m_pListSof[selectedIndex - 1];
+                richTextBoxSof.Text = File.ReadAllText(pPathSof);
+                string pName = Path.GetFileNameWithoutExtension(pPathSof);
+                for (int i = 0; i < m_pListEof.Count; i++)
                 {
-                    string text2 = m_pListEof[num];
-                    if (Path.GetFileNameWithoutExtension(text2).ToUpper() == fileNameWithoutExtension.ToUpper())
+                    string pPathEof = m_pListEof[i];
+                    if (Path.GetFileNameWithoutExtension(pPathEof).ToUpper() == pName.ToUpper())
                     {
                         // Setting SelectedIndex here raises listBoxEof_SelectedIndexChanged, which
                         // clears both previews and looks for the matching .sof again; the text is
                         // reloaded after that call returns.
-                        listBoxEof.SelectedIndex = num + 1;
-                        richTextBoxEof.Text = File.ReadAllText(text2);
+                        listBoxEof.SelectedIndex = i + 1;
+                        richTextBoxEof.Text = File.ReadAllText(pPathEof);
                         return;
                     }
                 }
@@ -225,7 +225,7 @@ namespace EvraZoNet
                 // goes back to NONE instead of keeping a header that does not match; its handler
                 // clears the previews, so this text is loaded again.
                 listBoxEof.SelectedIndex = 0;
-                richTextBoxSof.Text = File.ReadAllText(text);
+                richTextBoxSof.Text = File.ReadAllText(pPathSof);
             }
         }
 
@@ -236,24 +236,23 @@ namespace EvraZoNet
             int selectedIndex = listBoxEof.SelectedIndex;
             if (selectedIndex != 0)
             {
-                string text = m_pListEof[selectedIndex - 1];
-                richTextBoxEof.Text = File.ReadAllText(text);
-                string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(text);
-                for (int num = 0; num < m_pListSof.Count; num++)
+                string pPathEof = m_pListEof[selectedIndex - 1];
+                richTextBoxEof.Text = File.ReadAllText(pPathEof);
+                string pName = Path.GetFileNameWithoutExtension(pPathEof);
+                for (int i = 0; i < m_pListSof.Count; i++)
                 {
-                    string text2 = m_pListSof[num];
-                    string fileNameWithoutExtension2 = Path.GetFileNameWithoutExtension(text2);
-                    if (fileNameWithoutExtension.ToUpper() == fileNameWithoutExtension2.ToUpper())
+                    string pPathSof = m_pListSof[i];
+                    if (pName.ToUpper() == Path.GetFileNameWithoutExtension(pPathSof).ToUpper())
                     {
                         // This raises listBoxSof_SelectedIndexChanged, which selects this .eof
                         // again by name, so the preview text is set only after that.
-                        listBoxSof.SelectedIndex = num + 1;
-                        richTextBoxSof.Text = File.ReadAllText(text2);
+                        listBoxSof.SelectedIndex = i + 1;
+                        richTextBoxSof.Text = File.ReadAllText(pPathSof);
                         return;
                     }
                 }
                 listBoxSof.SelectedIndex = 0;
-                richTextBoxEof.Text = File.ReadAllText(text);
+                richTextBoxEof.Text = File.ReadAllText(pPathEof);
             }
         }
 
@@ -265,61 +264,61 @@ namespace EvraZoNet
                 MessageBox.Show("No post file is selected.", "Dorvabex");
                 return;
             }
-            int selectedIndex = listBoxSof.SelectedIndex;
-            if (selectedIndex > 0)
+            int pSofIndex = listBoxSof.SelectedIndex;
+            if (pSofIndex > 0)
             {
-                string sourceFileName = m_pListSof[selectedIndex - 1];
+                string pSourceSof = m_pListSof[pSofIndex - 1];
                 // The header takes the post file's path with its extension replaced, e.g.
                 // out\job.pst becomes out\job.sof.
-                string text = Path.ChangeExtension(m_pPathPost, ".sof");
+                string pPathSof = Path.ChangeExtension(m_pPathPost, ".sof");
                 // Only the .sof copy is wrapped; a failure shows the error and the target path,
                 // and the save still goes on with the other files.
                 try
                 {
-                    if (File.Exists(sourceFileName))
+                    if (File.Exists(pSourceSof))
                     {
-                        File.Copy(sourceFileName, text, true);
+                        File.Copy(pSourceSof, pPathSof, true);
                     }
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message + "\n" + text, "Dorvabex");
+                    MessageBox.Show(ex.Message + "\n" + pPathSof, "Dorvabex");
                 }
             }
-            int selectedIndex2 = listBoxEof.SelectedIndex;
-            if (selectedIndex2 > 0)
+            int pEofIndex = listBoxEof.SelectedIndex;
+            if (pEofIndex > 0)
             {
-                string sourceFileName2 = m_pListEof[selectedIndex2 - 1];
-                string text2 = Path.ChangeExtension(m_pPathPost, ".eof");
+                string pSourceEof = m_pListEof[pEofIndex - 1];
+                string pPathEof = Path.ChangeExtension(m_pPathPost, ".eof");
                 // A failed .eof copy is not caught here, so the exception stops the save before
                 // the .red and .par files are copied and the form stays open.
-                if (File.Exists(sourceFileName2))
+                if (File.Exists(pSourceEof))
                 {
-                    File.Copy(sourceFileName2, text2, true);
+                    File.Copy(pSourceEof, pPathEof, true);
                 }
             }
             // If either list is left at NONE, both .sof and .eof beside the post file are deleted,
             // including one copied just above, so a header pair is kept only when both sides are
             // chosen.
-            if (selectedIndex == 0 || selectedIndex2 == 0)
+            if (pSofIndex == 0 || pEofIndex == 0)
             {
                 File.Delete(Path.ChangeExtension(m_pPathPost, ".sof"));
                 File.Delete(Path.ChangeExtension(m_pPathPost, ".eof"));
             }
             // copiar nomedamaquina.red
-            string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(m_pPathMachine);
-            string text3 = Path.ChangeExtension(m_pPathPost, ".red");
-            string text4 = m_pPathMachine + "\\" + fileNameWithoutExtension + ".red";
-            if (File.Exists(text4))
+            string pMachineName = Path.GetFileNameWithoutExtension(m_pPathMachine);
+            string pPathRed = Path.ChangeExtension(m_pPathPost, ".red");
+            string pSourceRed = m_pPathMachine + "\\" + pMachineName + ".red";
+            if (File.Exists(pSourceRed))
             {
-                File.Copy(text4, text3, true);
+                File.Copy(pSourceRed, pPathRed, true);
             }
             // copiar nomedamaquina.par
-            string text5 = Path.ChangeExtension(m_pPathPost, ".par");
-            string text6 = m_pPathMachine + "\\" + fileNameWithoutExtension + ".par";
-            if (File.Exists(text6))
+            string pPathPar = Path.ChangeExtension(m_pPathPost, ".par");
+            string pSourcePar = m_pPathMachine + "\\" + pMachineName + ".par";
+            if (File.Exists(pSourcePar))
             {
-                File.Copy(text6, text5, true);
+                File.Copy(pSourcePar, pPathPar, true);
             }
             Close();
         }
