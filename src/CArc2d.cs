@@ -58,8 +58,7 @@ public partial class CArc2d
 
 		for (i = 0; i < m_pPointList.Count - 1; i++)
 		{
-            int i2 = i + 1;
-            m_pLineList.Add(new CLine2d(m_pPointList[i], m_pPointList[i2]));
+            m_pLineList.Add(new CLine2d(m_pPointList[i], m_pPointList[i + 1]));
         }
 
         return m_pLineList;

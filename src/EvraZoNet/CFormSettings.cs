@@ -310,16 +310,16 @@ namespace EvraZoNet
         private void buttonSelectPathMwmachsim_Click(object sender, EventArgs e)
         {
             // Define instance
-            OpenFileDialog pFolderBrowserDialog = new OpenFileDialog();
+            OpenFileDialog pOpenFileDialog = new OpenFileDialog();
 
             // Show dialog 
-            DialogResult pDialogResult = pFolderBrowserDialog.ShowDialog();
+            DialogResult pDialogResult = pOpenFileDialog.ShowDialog();
 
             // Check dialog answer
             if (pDialogResult == DialogResult.OK)
             {
                 // Show path
-                textBoxPathMwmachsim.Text = pFolderBrowserDialog.FileName;
+                textBoxPathMwmachsim.Text = pOpenFileDialog.FileName;
             }
         }
 
