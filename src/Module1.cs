@@ -35,26 +35,26 @@ internal partial class Module1
     [FixedAddressValueType]
     internal static unsafe delegate*<void>* __onexitbegin_app_domain;
     [FixedAddressValueType]
-    internal static bool aql;
+    internal static bool ModuleLoaded;
     [FixedAddressValueType]
-    internal static bool aqn;
+    internal static bool PerProcessInitialized;
     [FixedAddressValueType]
-    internal static bool aqq;
+    internal static bool NativeStartedByModule;
     [FixedAddressValueType]
-    internal static bool aqt;
+    internal static bool NativeInitialized;
     [FixedAddressValueType]
-    internal static int aqo;
+    internal static int ModuleLoadCount;
     [FixedAddressValueType]
     internal static uint __scrt_native_dllmain_reason;
     internal enum __scrt_native_startup_state { uninitialized, initializing, initialized }
     [FixedAddressValueType]
     internal static __scrt_native_startup_state __scrt_current_native_startup_state;
     [FixedAddressValueType]
-    internal static unsafe delegate*<void>* arf;
+    internal static unsafe delegate*<void>* __onexitbegin_m;
     [FixedAddressValueType]
-    internal static unsafe delegate*<void>* arj;
+    internal static unsafe delegate*<void>* __onexitend_m;
     [FixedAddressValueType]
-    internal static ulong arg;
+    internal static ulong __exit_list_size;
     [DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [SuppressUnmanagedCodeSecurity]
@@ -1402,9 +1402,9 @@ internal partial class Module1
     internal static unsafe int KeepAliveCookie(void* cookie) { GC.KeepAlive(int.MaxValue); return 0; }
     [System.Security.SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsNativeStartupPending() { return (baq() && !aqn) || (bar() && !aqt && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized); }
+    internal static bool IsNativeStartupPending() { return (baq() && !PerProcessInitialized) || (bar() && !NativeInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized); }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsModuleLoaded() { return aql; }
+    internal static bool IsModuleLoaded() { return ModuleLoaded; }
     internal static void ResetUnloadHookCount() { UnloadHookCount = 0; }
     internal static void ResetShutdownFlag() { ShutdownFlag = 0; }
     internal static void ResetExitRequested() { ExitRequested = false; }
@@ -1428,16 +1428,16 @@ internal partial class Module1
     internal static unsafe int ExitNativeRuntime(void* cookie)
     {
         _exit_callback();
-        aqn = false;
-        if (aqq)
+        PerProcessInitialized = false;
+        if (NativeStartedByModule)
         {
             _cexit();
             // The startup state returns to uninitialized, so IsNativeStartupPending can report
             // true again after a reload.
             __scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-            aqq = false;
+            NativeStartedByModule = false;
         }
-        aqt = false;
+        NativeInitialized = false;
         return 0;
     }
     /// <summary>
@@ -1456,7 +1456,7 @@ internal partial class Module1
             {
                 // The shared counter is decremented before the exit callbacks run. Only the caller
                 // that brings it to 0 does the final teardown with bbl.
-                bool flag = Interlocked.Decrement(ref aqo) == 0;
+                bool flag = Interlocked.Decrement(ref ModuleLoadCount) == 0;
                 RunAppExitCallback();
                 if (flag) bbl();
             }
@@ -1469,7 +1469,7 @@ internal partial class Module1
     {
         try
         {
-            bool flag = Interlocked.Decrement(ref aqo) == 0;
+            bool flag = Interlocked.Decrement(ref ModuleLoadCount) == 0;
             RunAppExitCallback();
             if (flag) bbl();
         }
@@ -1502,7 +1502,7 @@ internal partial class Module1
             try { }
             finally
             {
-                Interlocked.Increment(ref aqo);
+                Interlocked.Increment(ref ModuleLoadCount);
                 flag = true;
             }
             bbi(e);
@@ -1585,7 +1585,7 @@ internal partial class Module1
     internal static void ReleaseStartupDepth() { DecrementNativeStartup(); }
     [System.Security.SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe int _initatexit_m() { bool flag = true; int result = 0; if (EnsureSyncObject() == flag) { IntPtr intPtr = Marshal.AllocHGlobal(256); arf = (delegate*<void>*)EncodePointer(intPtr.ToPointer()); arj = arf; arg = 32UL; result = 1; } return result; }
+    internal static unsafe int _initatexit_m() { bool flag = true; int result = 0; if (EnsureSyncObject() == flag) { IntPtr intPtr = Marshal.AllocHGlobal(256); __onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer()); __onexitend_m = __onexitbegin_m; __exit_list_size = 32UL; result = 1; } return result; }
     [System.Security.SecurityCritical]
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_app_domain() { bool flag = true; if (EnsureSyncObject() == flag) { IntPtr intPtr = Marshal.AllocHGlobal(256); __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer()); __onexitend_app_domain = __onexitbegin_app_domain; __exit_list_size_app_domain = 32UL; } return 1; }
